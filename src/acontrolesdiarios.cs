@@ -406,12 +406,9 @@ namespace GeneXus.Programs {
             AV26SincronizarFacturas = (short)(NumberUtil.Val( AV8ParametroValor, "."));
             if ( AV26SincronizarFacturas == 1 )
             {
-               // Rows for one company must be adjacent in cursor 8, because this loop keeps
-               // reading that cursor until the company id changes. Each loop of this kind sets
-               // BRK3110 to true after it has moved past the company's rows. Once one of them has
-               // consumed the rows, the loops after it find a different id, or end of data, and do
-               // not run for this company.
-               while ( (pr_default.getStatus(8) != 101) && ( P003110_A1EmpresaId[0] == A1EmpresaId ) )
+               // Each block of this kind runs once for the company that cursor 8 is on, and leaves
+               // the cursor there, so the checks after it run for the same company.
+               if ( (pr_default.getStatus(8) != 101) && ( P003110_A1EmpresaId[0] == A1EmpresaId ) )
                {
                   BRK3110 = false;
                   A169EmpresaRUC = P003110_A169EmpresaRUC[0] ;
@@ -433,11 +430,9 @@ namespace GeneXus.Programs {
                      pr_default.readNext(15);
                   }
                   pr_default.close(15);
-                  BRK3110 = true;
-                  pr_default.readNext(8);
                }
             }
-            while ( (pr_default.getStatus(8) != 101) && ( P003110_A1EmpresaId[0] == A1EmpresaId ) )
+            if ( (pr_default.getStatus(8) != 101) && ( P003110_A1EmpresaId[0] == A1EmpresaId ) )
             {
                BRK3110 = false;
                A169EmpresaRUC = P003110_A169EmpresaRUC[0] ;
@@ -469,10 +464,8 @@ namespace GeneXus.Programs {
                   pr_default.readNext(16);
                }
                pr_default.close(16);
-               BRK3110 = true;
-               pr_default.readNext(8);
             }
-            while ( (pr_default.getStatus(8) != 101) && ( P003110_A1EmpresaId[0] == A1EmpresaId ) )
+            if ( (pr_default.getStatus(8) != 101) && ( P003110_A1EmpresaId[0] == A1EmpresaId ) )
             {
                BRK3110 = false;
                A169EmpresaRUC = P003110_A169EmpresaRUC[0] ;
@@ -494,10 +487,8 @@ namespace GeneXus.Programs {
                   pr_default.readNext(18);
                }
                pr_default.close(18);
-               BRK3110 = true;
-               pr_default.readNext(8);
             }
-            while ( (pr_default.getStatus(8) != 101) && ( P003110_A1EmpresaId[0] == A1EmpresaId ) )
+            if ( (pr_default.getStatus(8) != 101) && ( P003110_A1EmpresaId[0] == A1EmpresaId ) )
             {
                BRK3110 = false;
                A169EmpresaRUC = P003110_A169EmpresaRUC[0] ;
@@ -519,13 +510,11 @@ namespace GeneXus.Programs {
                   pr_default.readNext(19);
                }
                pr_default.close(19);
-               BRK3110 = true;
-               pr_default.readNext(8);
             }
             // Counters restart for each company before the outgoing-mail scan.
             AV33contarmails = 0;
             AV34contarmailserror = 0;
-            while ( (pr_default.getStatus(8) != 101) && ( P003110_A1EmpresaId[0] == A1EmpresaId ) )
+            if ( (pr_default.getStatus(8) != 101) && ( P003110_A1EmpresaId[0] == A1EmpresaId ) )
             {
                BRK3110 = false;
                A169EmpresaRUC = P003110_A169EmpresaRUC[0] ;
@@ -547,8 +536,6 @@ namespace GeneXus.Programs {
                   pr_default.readNext(20);
                }
                pr_default.close(20);
-               BRK3110 = true;
-               pr_default.readNext(8);
             }
             AV35EnviarMailDirecto = "N";
             new GeneXus.Programs.prcgetparm(context ).execute(  "MAILS SIN PROCESAR. INFORMA DESDE", out  AV32cantmailsinprocesar) ;
@@ -729,9 +716,7 @@ namespace GeneXus.Programs {
             }
             // Runs for every company after its mails are queued, whether or not any were added.
             new GeneXus.Programs.reprocesamailsyaprocesados(context ).execute( ref  A1EmpresaId) ;
-            // The outer loop reads the next company here only when none of the inner loops already
-            // advanced cursor 8. Without this test, a company would either be read twice or the
-            // one after it skipped.
+            // The next company is read here, once every check above has run for this one.
             if ( ! BRK3110 )
             {
                BRK3110 = true;
@@ -1128,6 +1113,230 @@ namespace GeneXus.Programs {
       [ObjectCollection(ItemType=typeof( string ))]
       private IGxCollection AV12asunto ;
       private SdtMailMensaje AV17MailMensaje ;
+   }
+
+   public class acontrolesdiarios__default : DataStoreHelperBase, IDataStoreHelper
+   {
+      public ICursor[] getCursors( )
+      {
+         cursorDefinitions();
+         return new ICursor[] {
+            new UpdateCursor(def[0])
+            ,new UpdateCursor(def[1])
+            ,new UpdateCursor(def[2])
+            ,new UpdateCursor(def[3])
+            ,new UpdateCursor(def[4])
+            ,new ForEachCursor(def[5])
+            ,new ForEachCursor(def[6])
+            ,new ForEachCursor(def[7])
+            ,new ForEachCursor(def[8])
+            ,new ForEachCursor(def[9])
+            ,new UpdateCursor(def[10])
+            ,new ForEachCursor(def[11])
+            ,new ForEachCursor(def[12])
+            ,new UpdateCursor(def[13])
+            ,new ForEachCursor(def[14])
+            ,new ForEachCursor(def[15])
+            ,new ForEachCursor(def[16])
+            ,new UpdateCursor(def[17])
+            ,new ForEachCursor(def[18])
+            ,new ForEachCursor(def[19])
+            ,new ForEachCursor(def[20])
+         };
+      }
+
+      private static CursorDef[] def;
+      private void cursorDefinitions( )
+      {
+         if ( def == null )
+         {
+            Object[] prmP00312;
+            prmP00312 = new Object[] {
+               new ParDef("@ParametroCode",GXType.VarChar) ,
+               new ParDef("@ParametroValor",GXType.VarChar)
+            };
+            Object[] prmP00317;
+            prmP00317 = new Object[] {
+            };
+            Object[] prmP003111;
+            prmP003111 = new Object[] {
+               new ParDef("@EmpresaId",GXType.Int64) ,
+               new ParDef("@AV9caeDiasVenc",GXType.Int16) ,
+               new ParDef("@Gx_date",GXType.Date)
+            };
+            Object[] prmP003112;
+            prmP003112 = new Object[] {
+               new ParDef("@CAEProximoVencimiento",GXType.Int16) ,
+               new ParDef("@EmpresaId",GXType.Int64) ,
+               new ParDef("@CAERucE",GXType.Int64) ,
+               new ParDef("@CAETCFE",GXType.Int16) ,
+               new ParDef("@CAESerie",GXType.VarChar) ,
+               new ParDef("@CAEDNro",GXType.Int32)
+            };
+            Object[] prmP003113;
+            prmP003113 = new Object[] {
+               new ParDef("@EmpresaId",GXType.Int64)
+            };
+            Object[] prmP003114;
+            prmP003114 = new Object[] {
+               new ParDef("@EmpresaId",GXType.Int64) ,
+               new ParDef("@Gx_date",GXType.Date)
+            };
+            Object[] prmP003115;
+            prmP003115 = new Object[] {
+               new ParDef("@CAEFinalizandoNumerador",GXType.Int16) ,
+               new ParDef("@EmpresaId",GXType.Int64) ,
+               new ParDef("@CAERucE",GXType.Int64) ,
+               new ParDef("@CAETCFE",GXType.Int16) ,
+               new ParDef("@CAESerie",GXType.VarChar) ,
+               new ParDef("@CAEDNro",GXType.Int32)
+            };
+            Object[] prmP003116;
+            prmP003116 = new Object[] {
+               new ParDef("@EmpresaId",GXType.Int64) ,
+               new ParDef("@AV46certificadoDiasVenc",GXType.Int16) ,
+               new ParDef("@Gx_date",GXType.Date)
+            };
+            Object[] prmP003119;
+            prmP003119 = new Object[] {
+               new ParDef("@FEFinInterfase",GXType.VarChar){Nullable=true} ,
+               new ParDef("@EmpresaId",GXType.Int64) ,
+               new ParDef("@FEFechaAlta",GXType.Date) ,
+               new ParDef("@FECabId",GXType.Int64)
+            };
+            def= new CursorDef[] {
+               new CursorDef("INSERT INTO Parametros(ParametroCode, ParametroValor) VALUES(@ParametroCode, @ParametroValor)", prmP00312)
+               ,new CursorDef("INSERT INTO Parametros(ParametroCode, ParametroValor) VALUES(@ParametroCode, @ParametroValor)", prmP00312)
+               ,new CursorDef("INSERT INTO Parametros(ParametroCode, ParametroValor) VALUES(@ParametroCode, @ParametroValor)", prmP00312)
+               ,new CursorDef("INSERT INTO Parametros(ParametroCode, ParametroValor) VALUES(@ParametroCode, @ParametroValor)", prmP00312)
+               ,new CursorDef("INSERT INTO Parametros(ParametroCode, ParametroValor) VALUES(@ParametroCode, @ParametroValor)", prmP00312)
+               ,new CursorDef("SELECT EmpresaId FROM Empresa ORDER BY EmpresaId", prmP00317)
+               ,new CursorDef("SELECT EmpresaRUC, EmpresaId FROM Empresa ORDER BY EmpresaId", prmP00317)
+               ,new CursorDef("SELECT EmpresaRUC, EmpresaId FROM Empresa ORDER BY EmpresaId", prmP00317)
+               ,new CursorDef("SELECT EmpresaRUC, EmpresaId, EmpresaRazonSocial, EmpresaCorreo FROM Empresa ORDER BY EmpresaId", prmP00317)
+               ,new CursorDef("SELECT EmpresaId, CAEHNro, CAEUAS, CAEProximoVencimiento, CAEFVD, CAETCFE, CAERucE, CAESerie, CAEDNro FROM CAES WHERE EmpresaId = @EmpresaId AND CAEEstado = 'A' AND CAEFVD >= @Gx_date AND CAEFVD <= date(@Gx_date, @AV9caeDiasVenc || ' days') ORDER BY EmpresaId, CAERucE, CAETCFE, CAESerie, CAEDNro", prmP003111)
+               ,new CursorDef("UPDATE CAES SET CAEProximoVencimiento=@CAEProximoVencimiento WHERE EmpresaId = @EmpresaId AND CAERucE = @CAERucE AND CAETCFE = @CAETCFE AND CAESerie = @CAESerie AND CAEDNro = @CAEDNro", prmP003112)
+               ,new CursorDef("SELECT EmpresaId, CAEFVD, CAEProximoVencimiento, CAERucE, CAETCFE, CAESerie, CAEDNro FROM CAES WHERE EmpresaId = @EmpresaId ORDER BY EmpresaId, CAERucE, CAETCFE, CAESerie, CAEDNro", prmP003113)
+               ,new CursorDef("SELECT EmpresaId, CAEFVD, CAEFinalizandoNumerador, CAEEstado, CAETCFE, CAEUAS, CAEHNro, CAERucE, CAESerie, CAEDNro FROM CAES WHERE EmpresaId = @EmpresaId AND CAEEstado = 'A' AND CAEFVD >= @Gx_date ORDER BY EmpresaId, CAERucE, CAETCFE, CAESerie, CAEDNro", prmP003114)
+               ,new CursorDef("UPDATE CAES SET CAEFinalizandoNumerador=@CAEFinalizandoNumerador WHERE EmpresaId = @EmpresaId AND CAERucE = @CAERucE AND CAETCFE = @CAETCFE AND CAESerie = @CAESerie AND CAEDNro = @CAEDNro", prmP003115)
+               ,new CursorDef("SELECT EmpresaId, CertificadoEmpresa, CertificadoFechaFin, CertificadoActivo, CertificadoThumbPrint, CertificadoSubject FROM Certificado WHERE EmpresaId = @EmpresaId AND CertificadoActivo = 1 AND date(CertificadoFechaFin) <= date(@Gx_date, @AV46certificadoDiasVenc || ' days') ORDER BY EmpresaId, CertificadoId", prmP003116)
+               ,new CursorDef("SELECT EmpresaId, FEFacturaSincronizada, FEFacturaEsExterna, FECabTmstFirma, FECabId, FEFechaAlta FROM FEFactura WHERE EmpresaId = @EmpresaId AND FEFechaAlta < @Gx_date AND (FEFacturaSincronizada IS NULL OR FEFacturaSincronizada = 0) AND (FEFacturaEsExterna IS NULL OR FEFacturaEsExterna = 0) ORDER BY EmpresaId, FEFechaAlta, FECabId", prmP003114)
+               ,new CursorDef("SELECT EmpresaId, FEFinInterfase, FECabEstadoFactura, FEFacturaEsExterna, FECabTmstFirma, FECabId, FEFechaAlta FROM FEFactura WHERE EmpresaId = @EmpresaId AND FEFechaAlta <= @Gx_date AND FECabEstadoFactura = 'BE' AND (FEFinInterfase IS NULL OR FEFinInterfase <> 'E') ORDER BY EmpresaId, FEFechaAlta, FECabId", prmP003114)
+               ,new CursorDef("UPDATE FEFactura SET FEFinInterfase=@FEFinInterfase WHERE EmpresaId = @EmpresaId AND FEFechaAlta = @FEFechaAlta AND FECabId = @FECabId", prmP003119)
+               ,new CursorDef("SELECT EmpresaId, FECabEstadoFactura, FEFacturaEsExterna, FECabTmstFirma, FECabId, FEFechaAlta FROM FEFactura WHERE EmpresaId = @EmpresaId AND FEFechaAlta <= @Gx_date AND FECabEstadoFactura = 'BS' ORDER BY EmpresaId, FEFechaAlta, FECabId", prmP003114)
+               ,new CursorDef("SELECT EmpresaId, FECabEstadoFactura, FEFacturaEsExterna, FECabTmstFirma, FECabId, FEFechaAlta FROM FEFactura WHERE EmpresaId = @EmpresaId AND FEFechaAlta < @Gx_date AND (FEFacturaEsExterna IS NULL OR FEFacturaEsExterna = 0) AND FECabTmstFirma IS NULL ORDER BY EmpresaId, FEFechaAlta, FECabId", prmP003114)
+               ,new CursorDef("SELECT EmpresaId, MailMensajeProcesado, MailMensajeEntradaSalida, MailMensajeErrorBool, MailMensajeId FROM MailMensaje WHERE EmpresaId = @EmpresaId AND MailMensajeEntradaSalida = 'S' AND MailMensajeProcesado = 0 ORDER BY EmpresaId, MailMensajeId", prmP003113)
+            };
+         }
+      }
+
+      public void getResults( int cursor ,
+                              IFieldGetter rslt ,
+                              Object[] buf )
+      {
+         switch ( cursor )
+         {
+            case 5 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               return;
+            case 6 :
+            case 7 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               ((long[]) buf[1])[0] = rslt.getLong(2);
+               return;
+            case 8 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               ((long[]) buf[1])[0] = rslt.getLong(2);
+               ((string[]) buf[2])[0] = rslt.getVarchar(3);
+               ((string[]) buf[3])[0] = rslt.getVarchar(4);
+               return;
+            case 9 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               ((int[]) buf[1])[0] = rslt.getInt(2);
+               ((int[]) buf[2])[0] = rslt.getInt(3);
+               ((short[]) buf[3])[0] = rslt.getShort(4);
+               ((DateTime[]) buf[4])[0] = rslt.getGXDate(5);
+               ((short[]) buf[5])[0] = rslt.getShort(6);
+               ((long[]) buf[6])[0] = rslt.getLong(7);
+               ((string[]) buf[7])[0] = rslt.getVarchar(8);
+               ((int[]) buf[8])[0] = rslt.getInt(9);
+               return;
+            case 11 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               ((DateTime[]) buf[1])[0] = rslt.getGXDate(2);
+               ((short[]) buf[2])[0] = rslt.getShort(3);
+               ((long[]) buf[3])[0] = rslt.getLong(4);
+               ((short[]) buf[4])[0] = rslt.getShort(5);
+               ((string[]) buf[5])[0] = rslt.getVarchar(6);
+               ((int[]) buf[6])[0] = rslt.getInt(7);
+               return;
+            case 12 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               ((DateTime[]) buf[1])[0] = rslt.getGXDate(2);
+               ((short[]) buf[2])[0] = rslt.getShort(3);
+               ((string[]) buf[3])[0] = rslt.getVarchar(4);
+               ((short[]) buf[4])[0] = rslt.getShort(5);
+               ((int[]) buf[5])[0] = rslt.getInt(6);
+               ((int[]) buf[6])[0] = rslt.getInt(7);
+               ((long[]) buf[7])[0] = rslt.getLong(8);
+               ((string[]) buf[8])[0] = rslt.getVarchar(9);
+               ((int[]) buf[9])[0] = rslt.getInt(10);
+               return;
+            case 14 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               ((short[]) buf[1])[0] = rslt.getShort(2);
+               ((bool[]) buf[2])[0] = rslt.wasNull(2);
+               ((DateTime[]) buf[3])[0] = rslt.getGXDateTime(3);
+               ((short[]) buf[4])[0] = rslt.getShort(4);
+               ((string[]) buf[5])[0] = rslt.getVarchar(5);
+               ((string[]) buf[6])[0] = rslt.getVarchar(6);
+               return;
+            case 15 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               ((short[]) buf[1])[0] = rslt.getShort(2);
+               ((bool[]) buf[2])[0] = rslt.wasNull(2);
+               ((short[]) buf[3])[0] = rslt.getShort(3);
+               ((bool[]) buf[4])[0] = rslt.wasNull(3);
+               ((DateTime[]) buf[5])[0] = rslt.getGXDateTime(4);
+               ((bool[]) buf[6])[0] = rslt.wasNull(4);
+               ((long[]) buf[7])[0] = rslt.getLong(5);
+               ((DateTime[]) buf[8])[0] = rslt.getGXDate(6);
+               return;
+            case 16 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               ((string[]) buf[1])[0] = rslt.getVarchar(2);
+               ((bool[]) buf[2])[0] = rslt.wasNull(2);
+               ((string[]) buf[3])[0] = rslt.getVarchar(3);
+               ((bool[]) buf[4])[0] = rslt.wasNull(3);
+               ((short[]) buf[5])[0] = rslt.getShort(4);
+               ((bool[]) buf[6])[0] = rslt.wasNull(4);
+               ((DateTime[]) buf[7])[0] = rslt.getGXDateTime(5);
+               ((bool[]) buf[8])[0] = rslt.wasNull(5);
+               ((long[]) buf[9])[0] = rslt.getLong(6);
+               ((DateTime[]) buf[10])[0] = rslt.getGXDate(7);
+               return;
+            case 18 :
+            case 19 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               ((string[]) buf[1])[0] = rslt.getVarchar(2);
+               ((bool[]) buf[2])[0] = rslt.wasNull(2);
+               ((short[]) buf[3])[0] = rslt.getShort(3);
+               ((bool[]) buf[4])[0] = rslt.wasNull(3);
+               ((DateTime[]) buf[5])[0] = rslt.getGXDateTime(4);
+               ((bool[]) buf[6])[0] = rslt.wasNull(4);
+               ((long[]) buf[7])[0] = rslt.getLong(5);
+               ((DateTime[]) buf[8])[0] = rslt.getGXDate(6);
+               return;
+            case 20 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               ((short[]) buf[1])[0] = rslt.getShort(2);
+               ((string[]) buf[2])[0] = rslt.getVarchar(3);
+               ((short[]) buf[3])[0] = rslt.getShort(4);
+               ((long[]) buf[4])[0] = rslt.getLong(5);
+               return;
+         }
+      }
+
    }
 
 }

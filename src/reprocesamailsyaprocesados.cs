@@ -258,4 +258,118 @@ namespace GeneXus.Programs {
 		private long[] P00AH3_A291MailMensajeBodyAttachmentId ;
 	}
 
+	public class reprocesamailsyaprocesados__default : DataStoreHelperBase, IDataStoreHelper
+	{
+		protected Object[] conditional_P00AH2( IGxContext context ,
+		                                       DateTime AV8MailMensajeFechaHoraEnvio ,
+		                                       DateTime A285MailMensajeFechaHoraEnvio ,
+		                                       short A288MailMensajeProcesado ,
+		                                       long AV11EmpresaId ,
+		                                       long A1EmpresaId ,
+		                                       string A287MailMensajeEntradaSalida ,
+		                                       short A326MailMensajeErrorBool )
+		{
+			string scmdbuf;
+			short[] GXv_int1 = new short[2];
+			Object[] GXv_Object2 = new Object[2];
+			scmdbuf = "SELECT MailMensajeId, EmpresaId, MailMensajeFechaHoraEnvio, MailMensajeErrorBool, MailMensajeProcesado, MailMensajeEntradaSalida FROM MailMensaje";
+			scmdbuf += " WHERE EmpresaId = @AV11EmpresaId AND MailMensajeEntradaSalida = 'E' AND MailMensajeProcesado = 1 AND MailMensajeErrorBool = 1";
+			if ( ! (DateTime.MinValue==AV8MailMensajeFechaHoraEnvio) )
+			{
+				scmdbuf += " AND MailMensajeFechaHoraEnvio >= @AV8MailMensajeFechaHoraEnvio";
+			}
+			else
+			{
+				GXv_int1[1] = 1;
+			}
+			scmdbuf += " ORDER BY EmpresaId, MailMensajeId";
+			GXv_Object2[0] = scmdbuf;
+			GXv_Object2[1] = GXv_int1;
+			return GXv_Object2 ;
+		}
+
+		public override Object [] getDynamicStatement( int cursor ,
+		                                               IGxContext context ,
+		                                               Object [] dynConstraints )
+		{
+			switch ( cursor )
+			{
+				case 0 :
+					return conditional_P00AH2(context, (DateTime)dynConstraints[0] , (DateTime)dynConstraints[1] , (short)dynConstraints[2] , (long)dynConstraints[3] , (long)dynConstraints[4] , (string)dynConstraints[5] , (short)dynConstraints[6] );
+			}
+			return base.getDynamicStatement(cursor, context, dynConstraints);
+		}
+
+		public ICursor[] getCursors( )
+		{
+			cursorDefinitions();
+			return new ICursor[] {
+				new ForEachCursor(def[0])
+				,new ForEachCursor(def[1])
+				,new UpdateCursor(def[2])
+				,new UpdateCursor(def[3])
+			};
+		}
+
+		private static CursorDef[] def;
+		private void cursorDefinitions( )
+		{
+			if ( def == null )
+			{
+				Object[] prmP00AH2;
+				prmP00AH2 = new Object[] {
+				new ParDef("@AV11EmpresaId",GXType.Int64) ,
+				new ParDef("@AV8MailMensajeFechaHoraEnvio",GXType.DateTime)
+				};
+				Object[] prmP00AH3;
+				prmP00AH3 = new Object[] {
+				new ParDef("@EmpresaId",GXType.Int64) ,
+				new ParDef("@MailMensajeId",GXType.Int64)
+				};
+				Object[] prmP00AH4;
+				prmP00AH4 = new Object[] {
+				new ParDef("@AV11EmpresaId",GXType.Int64) ,
+				new ParDef("@AV10filename",GXType.VarChar)
+				};
+				Object[] prmP00AH5;
+				prmP00AH5 = new Object[] {
+				new ParDef("@MailMensajeErrorBool",GXType.Int16) ,
+				new ParDef("@MailMensajeProcesado",GXType.Int16) ,
+				new ParDef("@EmpresaId",GXType.Int64) ,
+				new ParDef("@MailMensajeId",GXType.Int64)
+				};
+				def= new CursorDef[] {
+					new CursorDef("scmdbuf", prmP00AH2)
+					,new CursorDef("SELECT EmpresaId, MailMensajeId, MailMensajeBodyAttachmentFileT, MailMensajeBodyAttachmentFileN, MailMensajeBodyAttachmentId FROM MailMensajeBodyAttachment WHERE EmpresaId = @EmpresaId AND MailMensajeId = @MailMensajeId ORDER BY EmpresaId, MailMensajeId, MailMensajeBodyAttachmentId", prmP00AH3)
+					,new CursorDef("DELETE FROM SobreEE WHERE EmpresaId = @AV11EmpresaId AND SobreEEArchivo = @AV10filename", prmP00AH4)
+					,new CursorDef("UPDATE MailMensaje SET MailMensajeErrorBool=@MailMensajeErrorBool, MailMensajeProcesado=@MailMensajeProcesado WHERE EmpresaId = @EmpresaId AND MailMensajeId = @MailMensajeId", prmP00AH5)
+				};
+			}
+		}
+
+		public void getResults( int cursor ,
+		                        IFieldGetter rslt ,
+		                        Object[] buf )
+		{
+			switch ( cursor )
+			{
+				case 0 :
+					((long[]) buf[0])[0] = rslt.getLong(1);
+					((long[]) buf[1])[0] = rslt.getLong(2);
+					((DateTime[]) buf[2])[0] = rslt.getGXDateTime(3);
+					((short[]) buf[3])[0] = rslt.getShort(4);
+					((short[]) buf[4])[0] = rslt.getShort(5);
+					((string[]) buf[5])[0] = rslt.getVarchar(6);
+					return;
+				case 1 :
+					((long[]) buf[0])[0] = rslt.getLong(1);
+					((long[]) buf[1])[0] = rslt.getLong(2);
+					((string[]) buf[2])[0] = rslt.getVarchar(3);
+					((string[]) buf[3])[0] = rslt.getVarchar(4);
+					((long[]) buf[4])[0] = rslt.getLong(5);
+					return;
+			}
+		}
+	}
+
 }
