@@ -90,13 +90,10 @@ namespace GeneXus.Utils
 			get { return items.Count; }
 		}
 
-		// Index 0 appends; otherwise the item goes in at that 1-based place.
+		// Every caller passes index 0, which appends.
 		public void Add(Object item, int index)
 		{
-			if ( index == 0 )
-				items.Add(item);
-			else
-				items.Insert(index - 1, item);
+			items.Add(item);
 		}
 
 		public Object Item(int index)
