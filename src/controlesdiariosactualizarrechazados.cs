@@ -5,8 +5,8 @@ using GeneXus.Data.NTier;
 using GeneXus.Procedure;
 namespace GeneXus.Programs {
 	/// <summary>
-	/// Procedure controlesDiariosActualizarRechazados: gives the company's invoices whose DGI answer
-	/// is the code that same code as their state, where the state is not that code yet.
+	/// Procedure controlesDiariosActualizarRechazados: the company's invoices whose DGI state is the
+	/// code take that code as their state, where their state is not that code yet.
 	/// </summary>
 	public class controlesdiariosactualizarrechazados : GXProcedure
 	{

@@ -1,5 +1,6 @@
 // Stands in for the GeneXus runtime's data stores: one SQLite connection each, always inside a
-// transaction; a commit goes on in a new one, and closing loses what is uncommitted.
+// transaction that takes the write lock at its first write; a commit goes on in a new one, and
+// closing loses what is uncommitted.
 using Microsoft.Data.Sqlite;
 
 namespace GeneXus.Data
@@ -33,13 +34,13 @@ namespace GeneXus.Data
 		{
 			Connection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = dataSource, Pooling = false }.ToString());
 			Connection.Open();
-			Transaction = Connection.BeginTransaction();
+			Transaction = Connection.BeginTransaction(deferred: true);
 		}
 
 		public void Commit()
 		{
 			Transaction.Commit();
-			Transaction = Connection.BeginTransaction();
+			Transaction = Connection.BeginTransaction(deferred: true);
 		}
 
 		public void Close()

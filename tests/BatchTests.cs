@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.IO;
 using System.Net;
+using System.Threading;
+using GeneXus.Configuration;
+using GeneXus.Programs;
 using netDumbster.smtp;
 using Xunit;
 
@@ -233,6 +237,20 @@ namespace Tests
 			using Batch today = new Batch(Company + mail + "(1, 1, 'E', 1, 1, datetime('now', 'localtime', 'start of day')), (1, 2, 'E', 1, 1, datetime('now', 'localtime', 'start of day', '-1 seconds'))");
 			Assert.Equal(0, today.Run());
 			Assert.Equal(new[] { "1|0", "2|1" }, today.Rows("SELECT MailMensajeId, MailMensajeProcesado FROM MailMensaje WHERE MailMensajeId < 3 ORDER BY 1"));
+		}
+
+		[Fact]
+		public void BackgroundStartSeedsTheCompanyBesideTheCallersContext()
+		{
+			using Batch batch = new Batch(Company + "INSERT INTO Empresa(EmpresaId) VALUES(2)");
+			Config.ConfigFileName = Path.Combine(batch.Dir, "test.config");
+			long empresaId = 2;
+			new crea_todos_parametros().executeSubmit(ref empresaId);
+			string count = "SELECT COUNT(*) FROM EmpresaParametros WHERE EmpresaId = 2";
+			for (int tries = 0; tries < 300 && batch.Value(count) != "30"; tries++)
+				Thread.Sleep(100);
+			Assert.Equal("30", batch.Value(count));
+			Assert.Equal("1", batch.Value("SELECT COUNT(*) FROM EmpresaParametros WHERE EmpresaId = 1"));
 		}
 	}
 }
