@@ -138,8 +138,8 @@ namespace GeneXus.Programs {
 					// and " pdf" give "factura.pdf".
 					AV10filename = StringUtil.Trim( A293MailMensajeBodyAttachmentFileN) + "." + StringUtil.Trim( A294MailMensajeBodyAttachmentFileT);
 					AV9filenameUpper = StringUtil.Trim( StringUtil.Upper( AV10filename));
-					// Records are matched on the company and this exact-case file name.
-					pr_default.execute(2, new Object[] {AV11EmpresaId, AV10filename});
+					// Records are matched on the company and the upper-case file name.
+					pr_default.execute(2, new Object[] {AV11EmpresaId, AV9filenameUpper});
 					pr_default.close(2);
 					// This tells the smart cache that SobreEE changed, so later reads do not use
 					// stale rows.
@@ -329,7 +329,7 @@ namespace GeneXus.Programs {
 				Object[] prmP00AH4;
 				prmP00AH4 = new Object[] {
 				new ParDef("@AV11EmpresaId",GXType.Int64) ,
-				new ParDef("@AV10filename",GXType.VarChar)
+				new ParDef("@AV9filenameUpper",GXType.VarChar)
 				};
 				Object[] prmP00AH5;
 				prmP00AH5 = new Object[] {
@@ -341,7 +341,7 @@ namespace GeneXus.Programs {
 				def= new CursorDef[] {
 					new CursorDef("scmdbuf", prmP00AH2)
 					,new CursorDef("SELECT EmpresaId, MailMensajeId, MailMensajeBodyAttachmentFileT, MailMensajeBodyAttachmentFileN, MailMensajeBodyAttachmentId FROM MailMensajeBodyAttachment WHERE EmpresaId = @EmpresaId AND MailMensajeId = @MailMensajeId ORDER BY EmpresaId, MailMensajeId, MailMensajeBodyAttachmentId", prmP00AH3)
-					,new CursorDef("DELETE FROM SobreEE WHERE EmpresaId = @AV11EmpresaId AND SobreEEArchivo = @AV10filename", prmP00AH4)
+					,new CursorDef("DELETE FROM SobreEE WHERE EmpresaId = @AV11EmpresaId AND SobreEEArchivo = @AV9filenameUpper", prmP00AH4)
 					,new CursorDef("UPDATE MailMensaje SET MailMensajeErrorBool=@MailMensajeErrorBool, MailMensajeProcesado=@MailMensajeProcesado WHERE EmpresaId = @EmpresaId AND MailMensajeId = @MailMensajeId", prmP00AH5)
 				};
 			}

@@ -229,11 +229,11 @@ namespace Tests
 			using Batch batch = new Batch(Company + "INSERT INTO Parametros VALUES('CANTDIASMAILREPROCESAR', '3');"
 				+ mail + "(1, 1, 'E', 1, 1, datetime('now', 'localtime', '-2 days')), (1, 2, 'E', 1, 1, datetime('now', 'localtime', '-5 days')),"
 				+ " (1, 3, 'S', 1, 1, datetime('now', 'localtime', '-1 days')), (1, 4, 'E', 1, 0, datetime('now', 'localtime', '-1 days'));"
-				+ "INSERT INTO MailMensajeBodyAttachment VALUES(1, 1, 1, 'factura', 'xml'), (1, 2, 1, 'otra', 'xml');"
-				+ "INSERT INTO SobreEE VALUES(1, 1, 'factura.xml'), (1, 2, 'FACTURA.xml'), (1, 3, 'otra.xml'), (2, 1, 'factura.xml')");
+				+ "INSERT INTO MailMensajeBodyAttachment VALUES(1, 1, 1, 'Factura ', ' xml'), (1, 2, 1, 'otra', 'xml');"
+				+ "INSERT INTO SobreEE VALUES(1, 1, 'FACTURA.XML'), (1, 3, 'OTRA.XML'), (2, 1, 'FACTURA.XML')");
 			Assert.Equal(0, batch.Run());
 			Assert.Equal(new[] { "1|E|0|0", "2|E|1|1", "3|S|1|1", "4|E|1|0" }, batch.Rows("SELECT MailMensajeId, MailMensajeEntradaSalida, MailMensajeProcesado, MailMensajeErrorBool FROM MailMensaje WHERE MailMensajeId < 5 ORDER BY 1"));
-			Assert.Equal(new[] { "1|2|FACTURA.xml", "1|3|otra.xml", "2|1|factura.xml" }, batch.Rows("SELECT * FROM SobreEE ORDER BY 1, 2"));
+			Assert.Equal(new[] { "1|3|OTRA.XML", "2|1|FACTURA.XML" }, batch.Rows("SELECT * FROM SobreEE ORDER BY 1, 2"));
 			using Batch today = new Batch(Company + mail + "(1, 1, 'E', 1, 1, datetime('now', 'localtime', 'start of day')), (1, 2, 'E', 1, 1, datetime('now', 'localtime', 'start of day', '-1 seconds'))");
 			Assert.Equal(0, today.Run());
 			Assert.Equal(new[] { "1|0", "2|1" }, today.Rows("SELECT MailMensajeId, MailMensajeProcesado FROM MailMensaje WHERE MailMensajeId < 3 ORDER BY 1"));
